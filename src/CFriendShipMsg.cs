@@ -1029,11 +1029,6 @@ namespace UnityGMClient
     };
 
     // 更换携带精灵
-    public enum ESpriteChangeCarriedRes
-    {
-        ECRes_成功,// 更换携带精灵成功
-        ECRes_未携带精灵,// 参数指定携带精灵不存在
-    };
     public class GameMsg_C2S_Sprite_ChangeCarried
         : GameMsgBase
     {
@@ -1084,12 +1079,6 @@ namespace UnityGMClient
     }
 
     // 改名
-    public enum ESpriteChangeNameRes
-    {
-        ECNRes_成功,// 改名成功
-        ECNRes_精灵不存在,// 精灵不存在
-        ECNRes_昵称非法,// 昵称非法
-    };
     public class GameMsg_C2S_Sprite_ChangeName
         : GameMsgBase
     {

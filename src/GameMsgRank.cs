@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityGMClient;
 using UnityGMClient.Network;
 using UnityGMClient.Network.Utility;
-using CClientCore;
+using static UnityGMClient.CClientCore;
 
 namespace UnityGMClient
 {

@@ -52,7 +52,7 @@ namespace UnityGMClient
                 // fixes the wire order, and bit k of the mask governs enum value k. For example,
                 // mask 5 sets elements 0 and 2, so only those two attributes are read, in that
                 // order.
-                for (EM_ENTITYL_ATTR type = EM_ENTITYL_ATTR.EM_ENTITYL_ATTR_ROLEID; type < EM_ENTITYL_ATTR.EM_ENTITYL_ATTR_MAX_; type++)
+                for (EM_ENTITYL_ATTR type = EM_ENTITYL_ATTR.EM_ENTITYL_ATTR_ROLEID; type < EM_ENTITYL_ATTR.EM_ENTITYL_ATTR_NUMBER; type++)
                 {
                     if (bitArray[(int)type] == 1)
                     {

@@ -1,5 +1,5 @@
 using System;
-using CClientCore;
+using static UnityGMClient.CClientCore;
 using UnityGMClient.Network.Utility;
 
 namespace UnityGMClient.Network
