@@ -655,9 +655,10 @@ namespace UnityGMClient.Network
         MSG_S2C_GetAchievementListRes = 0x2F01,
         MSG_S2C_GetAchievementRewardRes = 0x2F02,
         MSG_S2C_UpdateAchieveStatisticsRes = 0x2F03,
-        MSG_S2C_EquipTitleRes = 0x2F04,
-        MSG_S2C_UpdateTitleRes = 0x2F05,
         MSG_C2S_GetAchievementReward = 0x2F06,
-        MSG_C2S_EquipTitle = 0x2F07,
+        // The values GameMsg_TitleProto.cs names: 12070, 12071, 12072.
+        MSG_C2S_EquipTitle = 0x2F26,
+        MSG_S2C_EquipTitleRes = 0x2F27,
+        MSG_S2C_UpdateTitleRes = 0x2F28,
     }
 }
