@@ -1,12 +1,12 @@
 namespace UnityGMClient
 {
     /// <summary>
-    /// Fixed dance group titles held in DanceGroupMember.m_nTitleId, the same ids as
-    /// EDanceGroupDefaultTitleID.
+    /// The fixed dance group titles that DanceGroupInfo sets in DanceGroupMember.m_nTitleId: the
+    /// ids of EDanceGroupDefaultTitleID.
     /// </summary>
     public enum eDanceGroupTitle
     {
-        E_DG_TITLE_MEMBER = 3,
-        E_DG_TITLE_LEADER = 1,
+        E_DG_TITLE_LEADER = EDanceGroupDefaultTitleID.EDanceGroupDefaultTitleID_Leader,
+        E_DG_TITLE_MEMBER = EDanceGroupDefaultTitleID.EDanceGroupDefaultTitleID_Member,
     }
 }
