@@ -1,0 +1,110 @@
+using System.Collections.Generic;
+using UnityGMClient.Network;
+using UnityGMClient.Network.Utility;
+using Xunit;
+
+namespace UnityGMClient.Tests
+{
+    /// <summary>
+    /// Job 10: check-in info, check in, fill in, cumulative reward.
+    /// </summary>
+    public class CheckInTests : ClientTestBase
+    {
+        public CheckInTests()
+        {
+            ConnectClient();
+        }
+
+        private static void PutReward(NetWriteBuffer b, uint id)
+        {
+            b.PutUInt(id); b.PutUInt(id + 1); b.PutInt(-(int)id);
+        }
+
+        private static void PutTwoRewards(NetWriteBuffer b)
+        {
+            b.PutUInt(0); b.PutUShort(2); PutReward(b, 300); PutReward(b, 400);
+        }
+
+        private static void AssertTwoRewards(List<RewardItemElem> rewards)
+        {
+            Assert.Equal(2, rewards.Count);
+            Assert.Equal(300u, rewards[0].m_nItemID);
+            Assert.Equal(301u, rewards[0].m_nCount);
+            Assert.Equal(-300, rewards[0].m_nMatune);
+            Assert.Equal(400u, rewards[1].m_nItemID);
+            Assert.Equal(-400, rewards[1].m_nMatune);
+        }
+
+        [Fact]
+        public void CheckInInfoPushReachesCallback()
+        {
+            GameMsg_S2C_GetCheckInInfo info = null;
+            core.RegPushMsgCheckInInfo(msg => info = msg);
+
+            Reply(GameMsgType.MSG_S2C_GetCheckInInfo, b => { b.PutByte(12); b.PutByte(3); b.PutByte(2); b.PutBool(true); b.PutByte(5); }, () => info != null);
+            Assert.Equal(12, info.m_nCheckInCount);
+            Assert.Equal(3, info.m_nRenewCount);
+            Assert.Equal(2, info.m_nCanRenewCount);
+            Assert.True(info.m_bCheckIn);
+            Assert.Equal(5, info.m_nTargetCount);
+        }
+
+        [Fact]
+        public void CheckInCarriesARewardOnlyOnSuccess()
+        {
+            GameMsg_S2C_CheckIn result = null;
+            core.SendMsgCheckIn(new GameMsg_C2S_CheckIn(), msg => result = msg);
+            Assert.Empty(Sent(GameMsgType.MSG_C2S_CheckIn_Act).Body);
+
+            Reply(GameMsgType.MSG_S2C_CheckIn_ActRes, b => { b.PutUInt(0); PutReward(b, 200); }, () => result != null);
+            Assert.Equal(0u, result.m_nMsgCode);
+            Assert.Equal(200u, result.m_ItemReward.m_nItemID);
+            Assert.Equal(201u, result.m_ItemReward.m_nCount);
+            Assert.Equal(-200, result.m_ItemReward.m_nMatune);
+
+            result = null;
+            Reply(GameMsgType.MSG_S2C_CheckIn_ActRes, b => b.PutUInt(6), () => result != null);
+            Assert.Equal(6u, result.m_nMsgCode);
+            Assert.Null(result.m_ItemReward);
+        }
+
+        [Fact]
+        public void FillCheckInSendsCountAndRewardsOnlyOnSuccess()
+        {
+            GameMsg_S2C_FillCheckIn result = null;
+            GameMsg_C2S_FillCheckIn fill = new GameMsg_C2S_FillCheckIn();
+            fill.m_nCount = 4;
+            core.SendMsgFillCheckIn(fill, msg => result = msg);
+
+            NetReadBuffer read = Read(Sent(GameMsgType.MSG_C2S_CheckIn_Renew));
+            Assert.Equal(4, read.GetUShort());
+            Assert.Equal(0, read.remaining());
+
+            Reply(GameMsgType.MSG_S2C_CheckIn_RenewRes, PutTwoRewards, () => result != null);
+            Assert.Equal(0u, result.m_nMsgCode);
+            AssertTwoRewards(result.m_ItemReward);
+
+            result = null;
+            Reply(GameMsgType.MSG_S2C_CheckIn_RenewRes, b => b.PutUInt(7), () => result != null);
+            Assert.Equal(7u, result.m_nMsgCode);
+            Assert.Null(result.m_ItemReward);
+        }
+
+        [Fact]
+        public void CumulativeRewardRewardsOnlyOnSuccess()
+        {
+            GameMsg_S2C_CheckIn_Reward result = null;
+            core.SendMsgGetCumulativeCheckInReward(new GameMsg_C2S_CheckIn_Reward(), msg => result = msg);
+            Assert.Empty(Sent(GameMsgType.MSG_C2S_CheckIn_GetTargetReward).Body);
+
+            Reply(GameMsgType.MSG_S2C_CheckIn_GetTargetRewardRes, PutTwoRewards, () => result != null);
+            Assert.Equal(0u, result.m_nMsgCode);
+            AssertTwoRewards(result.m_ItemReward);
+
+            result = null;
+            Reply(GameMsgType.MSG_S2C_CheckIn_GetTargetRewardRes, b => b.PutUInt(8), () => result != null);
+            Assert.Equal(8u, result.m_nMsgCode);
+            Assert.Null(result.m_ItemReward);
+        }
+    }
+}
