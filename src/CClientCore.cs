@@ -2326,6 +2326,7 @@ namespace UnityGMClient
              CGameClient.Singleton.friendProgresser.onPushMsgFriendApply = null;
              CGameClient.Singleton.friendProgresser.onPushMsgFriendHasBeenAccepted = null;
              CGameClient.Singleton.friendProgresser.onPushMsgFriendHasBeenRemove = null;
+             CGameClient.Singleton.friendProgresser.onPushMsgBeFriendRefuseApply = null;
              CGameClient.Singleton.friendProgresser.onPushMsgFriendUpdateInfo = null;
              CGameClient.Singleton.friendProgresser.onPushMsgFriendNotityHasMakePair = null;
          }
