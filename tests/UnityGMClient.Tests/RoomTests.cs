@@ -173,24 +173,28 @@ namespace UnityGMClient.Tests
         [Fact]
         public void EnterQuickEnterAndSwitchRoomReportSuccessFailureAndEnteringPlayer()
         {
-            core.SendMsgEnterRoom(new GameMsg_C2S_EnterRoom { m_nRoomID = 7001, m_strRoomPwd = "pw" }, m => got = m, m => got = m);
+            // Each call gets its own success callback, so one that did not store it would leave
+            // the previous call's callback to answer.
+            GameMsg_S2C_CreateRoomSuc entered = null, quick = null, switched = null;
+            core.SendMsgEnterRoom(new GameMsg_C2S_EnterRoom { m_nRoomID = 7001, m_strRoomPwd = "pw" }, m => entered = m, m => got = m);
             NetReadBuffer read = Read(Sent(GameMsgType.MSG_C2S_EnterRoom));
             Assert.Equal(7001u, read.GetUInt());
             Assert.Equal("pw", read.GetPerfixString());
             Assert.Equal(0, read.remaining());
             Assert.Equal(EEnterRoomRes.EEnterRoomRes_Full, Push<GameMsg_S2C_EnterRoomFail>(GameMsgType.MSG_S2C_EnterRoomFail, b => b.PutByte(5)).m_nError);
-            Assert.Equal(7001u, Push<GameMsg_S2C_CreateRoomSuc>(GameMsgType.MSG_S2C_CreateRoomSuc, PutRoomInfo).m_RoomInfo.m_nID);
+            Reply(GameMsgType.MSG_S2C_CreateRoomSuc, PutRoomInfo, () => entered != null);
 
-            core.SendMsgQuickEnterRoom(new GameMsg_C2S_QuickEnterRoom(), m => got = m, m => got = m);
+            core.SendMsgQuickEnterRoom(new GameMsg_C2S_QuickEnterRoom(), m => quick = m, m => got = m);
             Assert.Empty(Sent(GameMsgType.MSG_C2S_QuickEnterRoom).Body);
             Assert.Equal(EQuickEnterRoomRes.EQuickEnterRoomRes_NoEmptyRoom,
                 Push<GameMsg_S2C_QuickEnterRoomFail>(GameMsgType.MSG_S2C_QuickEnterRoomFail, b => b.PutByte(3)).m_nError);
-            Assert.Equal(7001u, Push<GameMsg_S2C_CreateRoomSuc>(GameMsgType.MSG_S2C_CreateRoomSuc, PutRoomInfo).m_RoomInfo.m_nID);
+            Reply(GameMsgType.MSG_S2C_CreateRoomSuc, PutRoomInfo, () => quick != null);
 
-            core.SendMsgSwitchRoom(new GameMsg_C2S_SwitchRoom { m_nRoomID = 8002 }, m => got = m, m => got = m);
+            core.SendMsgSwitchRoom(new GameMsg_C2S_SwitchRoom { m_nRoomID = 8002 }, m => switched = m, m => got = m);
             Assert.Equal(new byte[] { 0x42, 0x1F, 0, 0 }, Sent(GameMsgType.MSG_C2S_SwitchRoom).Body);
             Assert.Equal(70000u, Push<GameMsg_S2C_SwitchRoomFail>(GameMsgType.MSG_S2C_SwitchRoomFail, b => b.PutUInt(70000)).m_nMsgCode);
-            Assert.Equal(7001u, Push<GameMsg_S2C_CreateRoomSuc>(GameMsgType.MSG_S2C_CreateRoomSuc, PutRoomInfo).m_RoomInfo.m_nID);
+            Reply(GameMsgType.MSG_S2C_CreateRoomSuc, PutRoomInfo, () => switched != null);
+            Assert.Equal(7001u, switched.m_RoomInfo.m_nID);
 
             core.RegisterNotifyEnterPlayerHandle(m => got = m);
             AssertPlayer(Push<GameMsg_S2C_NotifyEnterPlayer>(GameMsgType.MSG_S2C_NotifyEnterPlayer, b => PutPlayer(b, 60)).m_playerInfo, 60);
