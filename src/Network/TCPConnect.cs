@@ -67,21 +67,21 @@ namespace UnityGMClient.Network
         /// </summary>
         public void Disconnect()
         {
-            lock (m_lock)
-            {
-                Close(m_socket, new GameMsg_Disconnect());
-            }
+            Close(m_socket, new GameMsg_Disconnect());
         }
 
-        // Under m_lock: closes the socket if it is still the current one and posts msg.
+        // Closes the socket if it is still the current one and posts msg.
         void Close(Socket socket, GameMsgBase msg)
         {
-            if (socket == null || socket != m_socket)
-                return;
-            m_socket = null;
-            m_bConnected = false;
-            socket.Close();
-            m_inbox.Add(msg);
+            lock (m_lock)
+            {
+                if (socket == null || socket != m_socket)
+                    return;
+                m_socket = null;
+                m_bConnected = false;
+                socket.Close();
+                m_inbox.Add(msg);
+            }
         }
 
         /// <summary>
@@ -173,10 +173,7 @@ namespace UnityGMClient.Network
             }
             catch (Exception)
             {
-                lock (m_lock)
-                {
-                    Close(socket, new GameMsg_Connect(false));
-                }
+                Close(socket, new GameMsg_Connect(false));
                 return;
             }
             Post(new GameMsg_Connect(true));
@@ -201,10 +198,7 @@ namespace UnityGMClient.Network
             }
 
             // Closed by the server or lost; a Disconnect call has already posted its own message.
-            lock (m_lock)
-            {
-                Close(socket, new GameMsg_Disconnect());
-            }
+            Close(socket, new GameMsg_Disconnect());
         }
     }
 }
