@@ -30,18 +30,6 @@ namespace UnityGMClient.Tests
             return Assert.IsType<T>(got);
         }
 
-        static void PutItem(NetWriteBuffer b, uint id, uint count, int matune)
-        {
-            b.PutUInt(id); b.PutUInt(count); b.PutInt(matune);
-        }
-
-        static void AssertItem(RewardItemElem item, uint id, uint count, int matune)
-        {
-            Assert.Equal(id, item.m_nItemID);
-            Assert.Equal(count, item.m_nCount);
-            Assert.Equal(matune, item.m_nMatune);
-        }
-
         static void PutIdValues(NetWriteBuffer b, uint first, uint second)
         {
             b.PutUShort(2); b.PutByte(1); b.PutUInt(first); b.PutByte(2); b.PutUInt(second);
@@ -235,18 +223,18 @@ namespace UnityGMClient.Tests
                 GameMsgType.MSG_S2C_GetActivityCompensationInfoRes, b =>
                 {
                     b.PutUInt(22); b.PutUShort(2);
-                    b.PutByte(1); b.PutUShort(2); PutItem(b, 1001, 2, 7); PutItem(b, 1002, 3, -1);
+                    b.PutByte(1); b.PutUShort(2); PutRewardItem(b, 1001, 2, 7); PutRewardItem(b, 1002, 3, -1);
                     PutUTF8(b, "sorry"); PutUTF8(b, "maintenance"); PutUTF8(b, "a.png"); PutUTF8(b, "2024-01-01");
-                    b.PutByte(2); b.PutUShort(1); PutItem(b, 2001, 4, 30);
+                    b.PutByte(2); b.PutUShort(1); PutRewardItem(b, 2001, 4, 30);
                     PutUTF8(b, "补偿"); PutUTF8(b, "outage"); PutUTF8(b, "b.png"); PutUTF8(b, "2024-02-02");
                 });
             Assert.Equal(22u, comp.m_nMsgCode);
             Assert.Equal(2, comp.m_listInfo.Count);
-            AssertItem(comp.m_listInfo[0].m_listItems[1], 1002, 3, -1);
+            AssertRewardItem(comp.m_listInfo[0].m_listItems[1], 1002, 3, -1);
             Assert.Equal("2024-01-01", comp.m_listInfo[0].m_strStartTime);
             CompensationInfo second = comp.m_listInfo[1];
             Assert.Equal(2, second.m_nID);
-            AssertItem(Assert.Single(second.m_listItems), 2001, 4, 30);
+            AssertRewardItem(Assert.Single(second.m_listItems), 2001, 4, 30);
             Assert.Equal("补偿", second.m_strText);
             Assert.Equal("outage", second.m_strName);
             Assert.Equal("b.png", second.m_strPic);
@@ -322,14 +310,14 @@ namespace UnityGMClient.Tests
             var day = RoundTrip<GameMsg_S2C_GetDayLoginInfoRes>(core.SendMsg_GetDayLoginInfo, GameMsgType.MSG_C2S_GetDayLoginInfo, null,
                 GameMsgType.MSG_S2C_GetDayLoginInfoRes, b =>
                 {
-                    b.PutUInt(31); b.PutUShort(2); PutItem(b, 3001, 1, 0); PutItem(b, 3002, 2, 15);
-                    b.PutByte(1); PutItem(b, 3003, 6, 7); b.PutBool(true);
+                    b.PutUInt(31); b.PutUShort(2); PutRewardItem(b, 3001, 1, 0); PutRewardItem(b, 3002, 2, 15);
+                    b.PutByte(1); PutRewardItem(b, 3003, 6, 7); b.PutBool(true);
                 });
             Assert.Equal(31u, day.m_nMsgCode);
             Assert.Equal(2, day.m_listTomorrow.Count);
-            AssertItem(day.m_listTomorrow[1], 3002, 2, 15);
+            AssertRewardItem(day.m_listTomorrow[1], 3002, 2, 15);
             Assert.Equal(1, day.m_nSelectIndex);
-            AssertItem(day.m_todayReward, 3003, 6, 7);
+            AssertRewardItem(day.m_todayReward, 3003, 6, 7);
             Assert.True(day.m_bGot);
 
             var dayReward = RoundTrip<GameMsg_S2C_GetDayLoginRewardRes>(core.SendMsg_GetDayLoginReward, GameMsgType.MSG_C2S_GetDayLoginReward, null,

@@ -75,6 +75,21 @@ namespace UnityGMClient.Tests
         }
 
         /// <summary>
+        /// Writes one RewardItemElem as its decoder reads it: item ID, count, matune.
+        /// </summary>
+        protected static void PutRewardItem(NetWriteBuffer b, uint id, uint count, int matune)
+        {
+            b.PutUInt(id); b.PutUInt(count); b.PutInt(matune);
+        }
+
+        protected static void AssertRewardItem(RewardItemElem item, uint id, uint count, int matune)
+        {
+            Assert.Equal(id, item.m_nItemID);
+            Assert.Equal(count, item.m_nCount);
+            Assert.Equal(matune, item.m_nMatune);
+        }
+
+        /// <summary>
         /// Writes the zero-terminated form that GetUTF8String reads.
         /// </summary>
         protected static void PutUTF8(NetWriteBuffer body, string text)

@@ -16,20 +16,6 @@ namespace UnityGMClient.Tests
             ConnectClient();
         }
 
-        private static void PutItem(NetWriteBuffer b, uint id, uint count, int matune)
-        {
-            b.PutUInt(id);
-            b.PutUInt(count);
-            b.PutInt(matune);
-        }
-
-        private static void AssertItem(RewardItemElem item, uint id, uint count, int matune)
-        {
-            Assert.Equal(id, item.m_nItemID);
-            Assert.Equal(count, item.m_nCount);
-            Assert.Equal(matune, item.m_nMatune);
-        }
-
         [Fact]
         public void SyncSelfSpritesPushReachesHandler()
         {
@@ -287,14 +273,14 @@ namespace UnityGMClient.Tests
             {
                 b.PutByte(2); b.PutByte(3); b.PutByte(4);
                 b.PutUShort(2);
-                PutItem(b, 1001, 5, -1);
-                PutItem(b, 1002, 6, 30);
+                PutRewardItem(b, 1001, 5, -1);
+                PutRewardItem(b, 1002, 6, 30);
             }, () => slot != null);
             Assert.Equal(ESpriteDoSlotMachineRes.ESpriteDoSlotMachineRes_WrongCatchMode, slot.m_nRes);
             Assert.Equal(3, slot.m_nRewardLv);
             Assert.Equal(4, slot.m_nLeftCount);
             Assert.Equal(2, slot.m_listItems.Count);
-            AssertItem(slot.m_listItems[1], 1002, 6, 30);
+            AssertRewardItem(slot.m_listItems[1], 1002, 6, 30);
 
             GameMsg_S2C_Sprite_DoSportsMeetingRes sports = null;
             core.SendMsgSpriteDoSportsMeeting(new GameMsg_C2S_Sprite_DoSportsMeeting(), msg => sports = msg);
@@ -303,14 +289,14 @@ namespace UnityGMClient.Tests
             {
                 b.PutByte(1); b.PutByte(5); b.PutByte(6);
                 b.PutUShort(2);
-                PutItem(b, 2001, 7, 0);
-                PutItem(b, 2002, 8, 15);
+                PutRewardItem(b, 2001, 7, 0);
+                PutRewardItem(b, 2002, 8, 15);
             }, () => sports != null);
             Assert.Equal(ESpriteDoSportsMeetingRes.ESpriteDoSportsMeetingRes_NotInCatching, sports.m_nRes);
             Assert.Equal(5, sports.m_nRewardLv);
             Assert.Equal(6, sports.m_nLeftCount);
             Assert.Equal(2, sports.m_listItems.Count);
-            AssertItem(sports.m_listItems[1], 2002, 8, 15);
+            AssertRewardItem(sports.m_listItems[1], 2002, 8, 15);
 
             GameMsg_S2C_Sprite_SportsBettingRes bet = null;
             core.SendMsgSpriteSportsBetting(new GameMsg_C2S_Sprite_SportsBetting { m_nBettingTimes = 3 }, msg => bet = msg);
@@ -350,13 +336,13 @@ namespace UnityGMClient.Tests
             {
                 b.PutByte(2); b.PutByte(7);
                 b.PutUShort(2);
-                PutItem(b, 3001, 1, 2);
-                PutItem(b, 3002, 3, 4);
+                PutRewardItem(b, 3001, 1, 2);
+                PutRewardItem(b, 3002, 3, 4);
             }, () => box != null);
             Assert.Equal(ESpriteDestinyOpenBoxRes.ESpriteDestinyOpenBoxRes_WrongCatchMode, box.m_nRes);
             Assert.Equal(7, box.m_nLeftCount);
             Assert.Equal(2, box.m_listItems.Count);
-            AssertItem(box.m_listItems[1], 3002, 3, 4);
+            AssertRewardItem(box.m_listItems[1], 3002, 3, 4);
 
             GameMsg_S2C_Sprite_ChallengeWitchRes witch = null;
             core.SendMsgSpriteChallengeWitch(new GameMsg_C2S_Sprite_ChallengeWitch(), msg => witch = msg);
