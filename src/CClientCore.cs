@@ -2180,10 +2180,42 @@ namespace UnityGMClient
          }
 
          /// <summary>
-         /// This body is empty, so calling it leaves every room slot assigned.
+         /// Clears every room push handler that the Register/Reg calls of this region set.
          /// </summary>
          public void RemoveAllRoomPushRegisterMsg()
          {
+             CGameClient.Singleton.roomProcesser.enterPlayerHandle = null;
+             CGameClient.Singleton.roomProcesser.quitRoomSucHandle = null;
+             CGameClient.Singleton.roomProcesser.quitPlayerHandle = null;
+             CGameClient.Singleton.roomProcesser.changeRoomInfoSucHandle = null;
+             CGameClient.Singleton.roomProcesser.changeRoomHostSucHandle = null;
+             CGameClient.Singleton.roomProcesser.changeRoomPosStateSucHandle = null;
+             CGameClient.Singleton.roomProcesser.changeDanceInfoSucHandle = null;
+             CGameClient.Singleton.roomProcesser.changeRoomRoleTypeSucHandle = null;
+             CGameClient.Singleton.roomProcesser.changeRoomRoleStateSucHandle = null;
+             CGameClient.Singleton.roomProcesser.inviteeHandle = null;
+             CGameClient.Singleton.roomProcesser.playerMoveToHandle = null;
+             CGameClient.Singleton.roomProcesser.changeRoomMoveTypeHandle = null;
+             CGameClient.Singleton.roomProcesser.dropStarsHandle = null;
+             CGameClient.Singleton.roomProcesser.dancePreparingHandle = null;
+             CGameClient.Singleton.roomProcesser.dancePreparingProgressHandle = null;
+             CGameClient.Singleton.roomProcesser.enterDancingSceneHandle = null;
+             CGameClient.Singleton.roomProcesser.startDancingHandle = null;
+             CGameClient.Singleton.roomProcesser.dancingVoteHandle = null;
+             CGameClient.Singleton.roomProcesser.syncRoundMarkHandle = null;
+             CGameClient.Singleton.roomProcesser.updateEffectHandle = null;
+             CGameClient.Singleton.roomProcesser.dancingRewardHandle = null;
+             CGameClient.Singleton.roomProcesser.endDancingHandle = null;
+             CGameClient.Singleton.roomProcesser.quitHalfwayHandle = null;
+             CGameClient.Singleton.roomProcesser.dancingKickHandle = null;
+             CGameClient.Singleton.roomProcesser.notifyExecAniCardHandle = null;
+             CGameClient.Singleton.roomProcesser.recvAniCardInviteHandle = null;
+             CGameClient.Singleton.roomProcesser.roomRemoveAniCardHandle = null;
+             CGameClient.Singleton.roomProcesser.dancingTargetResultHandle = null;
+             CGameClient.Singleton.roomProcesser.roomBossRoundMarkInfoHandle = null;
+             CGameClient.Singleton.roomProcesser.changeRoomRolePosLevelSucHandle = null;
+             CGameClient.Singleton.roomProcesser.startWeddingSucHandle = null;
+             CGameClient.Singleton.roomProcesser.changeStarSignBossSucHandle = null;
          }
 
          #endregion

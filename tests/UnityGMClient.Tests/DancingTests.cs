@@ -106,6 +106,20 @@ namespace UnityGMClient.Tests
         }
 
         [Fact]
+        public void RemoveAllRoomPushRegisterMsgStopsPushesButKeepsRequestCallbacks()
+        {
+            bool voted = false;
+            core.RegisterNotifyDancingVote(m => voted = true);
+            core.RemoveAllRoomPushRegisterMsg();
+            server.Send((ushort)GameMsgType.MSG_S2C_NotifyDancingVote, new byte[] { 1, 0, 0, 0 });
+
+            core.SendMsgRequestToStart(new GameMsg_C2S_RequestToStart(), m => got = m);
+            Sent(GameMsgType.MSG_C2S_RequestToStart);
+            Push<GameMsg_S2C_RequestToStartFail>(GameMsgType.MSG_S2C_RequestToStartFail, b => b.PutByte(4));
+            Assert.False(voted);
+        }
+
+        [Fact]
         public void EffectsEndRewardQuitHalfwayAndKickReachHandlers()
         {
             core.SendMsgUpdateEffect(new GameMsg_C2S_UpdateEffect { m_nEffectLv = 7 });
