@@ -17,7 +17,7 @@ namespace UnityGMClient.Tests
 
         private static void PutReward(NetWriteBuffer b, uint id)
         {
-            b.PutUInt(id); b.PutUInt(id + 1); b.PutInt(-(int)id);
+            PutRewardItem(b, id, id + 1, -(int)id);
         }
 
         private static void PutTwoRewards(NetWriteBuffer b)
@@ -28,11 +28,8 @@ namespace UnityGMClient.Tests
         private static void AssertTwoRewards(List<RewardItemElem> rewards)
         {
             Assert.Equal(2, rewards.Count);
-            Assert.Equal(300u, rewards[0].m_nItemID);
-            Assert.Equal(301u, rewards[0].m_nCount);
-            Assert.Equal(-300, rewards[0].m_nMatune);
-            Assert.Equal(400u, rewards[1].m_nItemID);
-            Assert.Equal(-400, rewards[1].m_nMatune);
+            AssertRewardItem(rewards[0], 300, 301, -300);
+            AssertRewardItem(rewards[1], 400, 401, -400);
         }
 
         [Fact]
@@ -58,9 +55,7 @@ namespace UnityGMClient.Tests
 
             Reply(GameMsgType.MSG_S2C_CheckIn_ActRes, b => { b.PutUInt(0); PutReward(b, 200); }, () => result != null);
             Assert.Equal(0u, result.m_nMsgCode);
-            Assert.Equal(200u, result.m_ItemReward.m_nItemID);
-            Assert.Equal(201u, result.m_ItemReward.m_nCount);
-            Assert.Equal(-200, result.m_ItemReward.m_nMatune);
+            AssertRewardItem(result.m_ItemReward, 200, 201, -200);
 
             result = null;
             Reply(GameMsgType.MSG_S2C_CheckIn_ActRes, b => b.PutUInt(6), () => result != null);

@@ -18,18 +18,15 @@ namespace UnityGMClient.Tests
         private static void PutRewards(NetWriteBuffer b)
         {
             b.PutUShort(2);
-            b.PutUInt(1001); b.PutUInt(3); b.PutInt(-40);
-            b.PutUInt(1002); b.PutUInt(5); b.PutInt(60);
+            PutRewardItem(b, 1001, 3, -40);
+            PutRewardItem(b, 1002, 5, 60);
         }
 
         private static void AssertRewards(List<RewardItemElem> items)
         {
             Assert.Equal(2, items.Count);
-            Assert.Equal(1001u, items[0].m_nItemID);
-            Assert.Equal(-40, items[0].m_nMatune);
-            Assert.Equal(1002u, items[1].m_nItemID);
-            Assert.Equal(5u, items[1].m_nCount);
-            Assert.Equal(60, items[1].m_nMatune);
+            AssertRewardItem(items[0], 1001, 3, -40);
+            AssertRewardItem(items[1], 1002, 5, 60);
         }
 
         [Fact]

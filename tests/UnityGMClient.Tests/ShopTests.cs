@@ -150,20 +150,16 @@ namespace UnityGMClient.Tests
         {
             b.PutUInt(0);
             b.PutUShort(2);
-            b.PutUInt(501); b.PutUInt(22); b.PutInt(-23);
-            b.PutUInt(502); b.PutUInt(24); b.PutInt(25);
+            PutRewardItem(b, 501, 22, -23);
+            PutRewardItem(b, 502, 24, 25);
         }
 
         private static void AssertRewards(uint code, RewardItemElem[] items)
         {
             Assert.Equal(0u, code);
             Assert.Equal(2, items.Length);
-            Assert.Equal(501u, items[0].m_nItemID);
-            Assert.Equal(22u, items[0].m_nCount);
-            Assert.Equal(-23, items[0].m_nMatune);
-            Assert.Equal(502u, items[1].m_nItemID);
-            Assert.Equal(24u, items[1].m_nCount);
-            Assert.Equal(25, items[1].m_nMatune);
+            AssertRewardItem(items[0], 501, 22, -23);
+            AssertRewardItem(items[1], 502, 24, 25);
         }
     }
 }

@@ -18,18 +18,15 @@ namespace UnityGMClient.Tests
         private static void PutRewards(NetWriteBuffer b)
         {
             b.PutUShort(2);
-            b.PutUInt(2001); b.PutUInt(4); b.PutInt(-15);
-            b.PutUInt(2002); b.PutUInt(9); b.PutInt(25);
+            PutRewardItem(b, 2001, 4, -15);
+            PutRewardItem(b, 2002, 9, 25);
         }
 
         private static void AssertRewards(List<RewardItemElem> items)
         {
             Assert.Equal(2, items.Count);
-            Assert.Equal(2001u, items[0].m_nItemID);
-            Assert.Equal(-15, items[0].m_nMatune);
-            Assert.Equal(2002u, items[1].m_nItemID);
-            Assert.Equal(9u, items[1].m_nCount);
-            Assert.Equal(25, items[1].m_nMatune);
+            AssertRewardItem(items[0], 2001, 4, -15);
+            AssertRewardItem(items[1], 2002, 9, 25);
         }
 
         [Fact]
