@@ -71,7 +71,6 @@ namespace UnityGMClient.Network
                                 {
                                     CSingleton<CTrace>.Singleton.error("handleXQMsg position error, pos = {0}, read pos = {1}, size = {2}, id = {3}",
                                     readBuffer.getPostion().ToString(), pos.ToString(), size.ToString(), serType.ToString());
-                                    readBuffer.setMaxDataPostion(pos + size);
                                     readBuffer.setPostion(pos + size);
                                 }
                                 else
@@ -82,6 +81,7 @@ namespace UnityGMClient.Network
                             else
                             {
                                 CSingleton<CTrace>.Singleton.error("Decode message failed, Message Type = {0}, size = {1}", serType, size);
+                                readBuffer.setPostion(pos + size);
                             }
                         }
                         else

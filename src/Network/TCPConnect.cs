@@ -143,18 +143,12 @@ namespace UnityGMClient.Network
             Buffer.BlockCopy(data, 0, m_recvData, m_nRecvLength, data.Length);
             m_nRecvLength += data.Length;
 
-            // MsgMap stops at an incomplete frame, and after a frame that was dropped (its read
-            // end cut to that frame), so it is called again as long as it consumes bytes.
-            while (m_nRecvLength > 0)
-            {
-                NetReadBuffer readBuffer = new NetReadBuffer(m_recvData, m_nRecvLength);
-                CSingleton<CGameClient>.Singleton.msgMap.HandleMsg(readBuffer);
-                int used = readBuffer.getPostion();
-                if (used <= 0)
-                    break;
-                m_nRecvLength -= used;
-                Buffer.BlockCopy(m_recvData, used, m_recvData, 0, m_nRecvLength);
-            }
+            // MsgMap stops at an incomplete frame, which stays here until the rest of it arrives.
+            NetReadBuffer readBuffer = new NetReadBuffer(m_recvData, m_nRecvLength);
+            CSingleton<CGameClient>.Singleton.msgMap.HandleMsg(readBuffer);
+            int used = readBuffer.getPostion();
+            m_nRecvLength -= used;
+            Buffer.BlockCopy(m_recvData, used, m_recvData, 0, m_nRecvLength);
         }
 
         void Post(object item)

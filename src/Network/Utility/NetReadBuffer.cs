@@ -41,14 +41,6 @@ namespace UnityGMClient.Network.Utility
             return m_nMaxDataPosition - m_nPosition;
         }
 
-        /// <summary>
-        /// Sets the end of the readable data.
-        /// </summary>
-        public void setMaxDataPostion(int position)
-        {
-            m_nMaxDataPosition = position;
-        }
-
         int Take(int count)
         {
             if (count > remaining())
