@@ -266,7 +266,7 @@ namespace UnityGMClient.Network
         public bool ContainsMsgProcesser(GameMsgType msgType)
         {
             UInt16 type = (UInt16)msgType;
-            if ((type & 0xff00) == 0x1800)
+            if ((type & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_VIP)
                 return true;
             else return false;
 

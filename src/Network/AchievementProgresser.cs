@@ -44,7 +44,7 @@ namespace UnityGMClient.Network
         public bool ContainsMsgProcesser(GameMsgType msgType)
         {
             var msgTypeV = (ushort)msgType;
-            return (msgTypeV & 0xff00) == 0x2f00;
+            return (msgTypeV & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_ACHIEVEMENT;
         }
 
         /// <summary>

@@ -151,7 +151,7 @@ namespace UnityGMClient.Network
             // The cast keeps only the low 16 bits of the enum value, so the 0xff00 mask examines
             // bits 8 to 15.
             ushort msgId = (ushort)msgType;
-            return (msgId & 0xff00) == 0x1a00;
+            return (msgId & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_ACTIVITY;
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace UnityGMClient.Network
             ushort cmdMsgType = (ushort)msgType;
             // The mask keeps the high byte as the module ID; for example, 0x0305 & 0xff00 gives
             // 0x0300, which is accepted.
-            if ((cmdMsgType & 0xff00) == 0x0300)
+            if ((cmdMsgType & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_CHAT)
                 return true;
             else
                 return false;

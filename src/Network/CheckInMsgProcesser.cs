@@ -37,7 +37,7 @@ namespace UnityGMClient.Network
         {
             ushort cmdMsgType = (ushort)msgType;
             // For example, 0x1903 & 0xff00 gives 0x1900, so that type is accepted.
-            if ((cmdMsgType & 0xff00) == 0x1900)
+            if ((cmdMsgType & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_CHECKIN)
                 return true;
             else
                 return false;

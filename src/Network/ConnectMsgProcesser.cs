@@ -18,7 +18,7 @@ namespace UnityGMClient.Network
         {
             ushort nMainType = (ushort)msgType;
             // The mask keeps the high byte, so every type from 0x0000 to 0x00FF lands here.
-            if ((nMainType & 0xff00) == 0x000) return true;
+            if ((nMainType & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_SYSTEM) return true;
             else return false;
         }
         public void DispatchMsg(GameMsgBase msg)

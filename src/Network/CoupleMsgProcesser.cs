@@ -120,7 +120,7 @@ namespace UnityGMClient.Network
             // The test reads only the high byte, so a new couple message needs both a type value
             // in the 0x15xx block and a branch in DispatchMsg. Without the branch it is still
             // accepted but only warned about.
-            return (msgValue & 0xFF00) == 0x1500;
+            return (msgValue & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_MARRIAGE;
         }
         /// <summary>
         /// Each branch casts with "as", so a message whose Type does not match its class reaches

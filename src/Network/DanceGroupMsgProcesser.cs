@@ -133,7 +133,7 @@ namespace UnityGMClient.Network
             // and does not. A type can match this test without having a constructor in
             // RegMsgConstruct or a branch in DispatchMsg. Such a message is claimed here but ends
             // in the warning branch.
-            if((typeIndex & 0xff00) == 0x1b00)
+            if((typeIndex & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_DANCEGROUP)
             {
                 return true;
             }

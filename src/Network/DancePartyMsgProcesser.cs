@@ -50,7 +50,7 @@ namespace UnityGMClient.Network
             // example, 0x2E05 & 0xFF00 gives 0x2E00 and is accepted, while 0x2F05 gives 0x2F00 and
             // is not.
             UInt16 nTypeV = (UInt16)msgType;
-            if ((nTypeV & 0xFF00) == 0x2E00)
+            if ((nTypeV & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_DANCEPARTY)
                 return true;
             return false;
         }

@@ -147,7 +147,7 @@ namespace UnityGMClient.Network
             // The enum is narrowed to 16 bits, so any bits above 0xFFFF are discarded before the
             // mask is applied.
             UInt16 type = (UInt16)msgType;
-            if ((type & 0xFF00) == 0x0900)
+            if ((type & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_FRIEND)
                 return true;
             // Types outside the 0x09xx block are left for other processers, so the same type must
             // not be claimed by two processers.

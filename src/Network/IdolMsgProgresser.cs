@@ -450,9 +450,7 @@ namespace UnityGMClient.Network
             // Only the low 16 bits of the enum value are kept, so the check looks at bits 8 to 15
             // of that value.
             UInt16 value = (UInt16)msgType;
-            // 65280 is 0xFF00. The mask clears the low byte and keeps only the high byte.
-            value = (UInt16)(value & 65280);
-            return value == 9472;
+            return (value & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_IDOL;
         }
     }
 }

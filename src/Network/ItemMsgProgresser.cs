@@ -48,7 +48,7 @@ namespace UnityGMClient.Network
             ushort nMainType = (ushort)msgType;
             // Only the high byte is compared, e.g. 0x0705 & 0xff00 = 0x0700, so any item message
             // type matches.
-            if ((nMainType & 0xff00) == 0x700) return true;
+            if ((nMainType & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_ITEM) return true;
             else return false;
         }
         public void DispatchMsg(GameMsgBase msg)

@@ -28,7 +28,7 @@ namespace UnityGMClient.Network
         {
             ushort nMainType = (ushort)msgType;
             // For example, 0x0103 & 0xff00 = 0x0100 is accepted, while 0x0203 is not.
-            if ((nMainType & 0xff00) == 0x100) return true;
+            if ((nMainType & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_ACCOUNT) return true;
             else return false;
         }
         public void DispatchMsg(GameMsgBase msg)

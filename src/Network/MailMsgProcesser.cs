@@ -42,7 +42,7 @@ namespace UnityGMClient.Network
         public bool ContainsMsgProcesser(GameMsgType msgType)
         {
             ushort usMsgType = (ushort)msgType;
-            if ((usMsgType & 0xff00) == 0x1200)
+            if ((usMsgType & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_MAIL)
                 return true;
             else
                 return false;

@@ -30,7 +30,7 @@ namespace UnityGMClient.Network
         /// </summary>
         public bool ContainsMsgProcesser(GameMsgType msgType)
         {
-            return (((ushort)msgType) & 0xff00) == 0x1300;
+            return (((ushort)msgType) & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_MALL;
         }
 
         /// <summary>

@@ -120,7 +120,7 @@ namespace UnityGMClient.Network
             // The enum is cut to 16 bits before masking; any bits above the low 16 are dropped and
             // do not affect the check.
             ushort cmdType = (ushort)(msgType);
-            if ((cmdType & 0xff00) == 0x0500)
+            if ((cmdType & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_PLAYER)
                 return true;
             return false;
         }

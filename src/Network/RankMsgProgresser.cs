@@ -22,7 +22,7 @@ namespace UnityGMClient.Network
             ushort type = (ushort)msgType;
             // Claims every type whose high byte is 0x16. For example 0x1603 & 0xff00 = 0x1600
             // matches, while 0x1703 does not.
-            if ((type & 0xff00) == 0x1600)
+            if ((type & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_RANKING)
                 return true;
             return false;
         }

@@ -184,7 +184,7 @@ public class RoomMsgProcesser : IMsgProcesser
 		// example, 0x1405 & 0xff00 gives 0x1400 and is claimed, while 0x1505 gives 0x1500 and is
 		// not. A type in the block that DispatchMsg does not list reaches the warning at the end
 		// of DispatchMsg rather than another processer.
-		if ((nType & 0xff00) == 0x1400)
+		if ((nType & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_ROOM)
 		{
 			return true;
 		}

@@ -99,7 +99,7 @@ namespace UnityGMClient.Network
 
             // Any new sprite message type has to stay inside 0x2400 to 0x24FF, or this check turns
             // it away.
-            if ((mainType & 0xff00) == 0x2400)
+            if ((mainType & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_SPRITE)
             {
                 return true;
             }

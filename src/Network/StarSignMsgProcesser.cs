@@ -29,7 +29,7 @@ namespace UnityGMClient.Network
         public bool ContainsMsgProcesser(GameMsgType msgType)
         {
             ushort MsgCore = (ushort)msgType;
-            if ((MsgCore & 0xff00) == 0x2d00)
+            if ((MsgCore & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_STARSIGN)
             {
                 return true;
             }

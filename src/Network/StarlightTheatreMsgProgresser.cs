@@ -34,7 +34,7 @@ namespace UnityGMClient.Network
         public bool ContainsMsgProcesser(GameMsgType msgType)
         {
             ushort MsgCore = (ushort)msgType;
-            if ((MsgCore & 0xff00) == 0x1c00)
+            if ((MsgCore & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_PERFORM)
             {
                 return true;
             }

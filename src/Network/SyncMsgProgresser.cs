@@ -47,7 +47,7 @@ namespace UnityGMClient.Network
             // Claims the whole 0x2B00–0x2BFF block. For example, 0x2B05 & 0xFF00 = 0x2B00 gives
             // true, while 0x2C01 gives false. A type in the block without a branch below ends at
             // the warning.
-            if ((type & 0xFF00) == 0x2B00)
+            if ((type & NetMsgTypeDef.MSG_SYSTEM_MASK) == NetMsgTypeDef.MSG_TYPE_NEWROOMBROADCAST)
                 return true;
             else
                 return false;
