@@ -7,7 +7,7 @@ namespace UnityGMClient
     {
         public byte[] m_nRewardsID;
         public GameMSG_C2S_GetActivityCardReward(byte[] rewardsID)
-            : base((ushort)GameMsgType.MSG_C2S_GetActivityCardReward)
+            : base(GameMsgType.MSG_C2S_GetActivityCardReward)
         {
             m_nRewardsID = rewardsID;
         }

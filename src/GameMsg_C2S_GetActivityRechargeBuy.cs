@@ -9,7 +9,7 @@ namespace UnityGMClient
         /// The request carries only its message type.
         /// </summary>
         public GameMsg_C2S_GetActivityRechargeBuy()
-            :base((ushort)GameMsgType.MSG_C2S_GetActivityRechargeBuy)
+            :base(GameMsgType.MSG_C2S_GetActivityRechargeBuy)
         {
         }
     }

@@ -14,7 +14,7 @@ namespace UnityGMClient
             return new GameMsg_S2C_GetActivityCardRewardRes();
         }
         public GameMsg_S2C_GetActivityCardRewardRes()
-            : base((ushort)GameMsgType.MSG_S2C_GetActivityCardRewardRes)
+            : base(GameMsgType.MSG_S2C_GetActivityCardRewardRes)
         {
         }
         /// <summary>

@@ -12,7 +12,7 @@ namespace UnityGMClient
             return new GameMsg_S2C_GetActivityPuzzleRewardRes();
         }
         public GameMsg_S2C_GetActivityPuzzleRewardRes()
-            : base((ushort)GameMsgType.MSG_S2C_GetActivityPuzzleRewardRes)
+            : base(GameMsgType.MSG_S2C_GetActivityPuzzleRewardRes)
         {
         }
         public override bool doDecode(NetReadBuffer DataIn)

@@ -13,7 +13,7 @@ namespace UnityGMClient
             return new GameMsg_S2C_GetActivityRechargeBuyRes();
         }
         public GameMsg_S2C_GetActivityRechargeBuyRes()
-            : base((ushort)GameMsgType.MSG_S2C_GetActivityRechargeBuyRes)
+            : base(GameMsgType.MSG_S2C_GetActivityRechargeBuyRes)
         {
         }
         public override bool doDecode(NetReadBuffer DataIn)

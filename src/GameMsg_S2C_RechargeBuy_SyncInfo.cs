@@ -10,7 +10,7 @@ namespace UnityGMClient
             return new GameMsg_S2C_RechargeBuy_SyncInfo();
         }
         public GameMsg_S2C_RechargeBuy_SyncInfo()
-            : base((ushort)GameMsgType.MSG_S2C_RechargeBuy_SyncInfo)
+            : base(GameMsgType.MSG_S2C_RechargeBuy_SyncInfo)
         {
         }
         /// <summary>

@@ -13,7 +13,7 @@ namespace UnityGMClient
             return new GameMsg_S2C_UpdateActivityCardInfo();
         }
         public GameMsg_S2C_UpdateActivityCardInfo()
-            : base((ushort)GameMsgType.MSG_S2C_UpdateActivityCardInfo)
+            : base(GameMsgType.MSG_S2C_UpdateActivityCardInfo)
         {
         }
         /// <summary>

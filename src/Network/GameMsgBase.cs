@@ -21,11 +21,6 @@ namespace UnityGMClient.Network
             Type = type;
         }
 
-        public GameMsgBase(ushort type)
-            : this((GameMsgType)type)
-        {
-        }
-
         public virtual bool doEncode(NetWriteBuffer DataOut)
         {
             return true;
