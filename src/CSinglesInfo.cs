@@ -36,8 +36,7 @@ namespace UnityGMClient
             m_nConstellation = buffer.GetByte();
             m_nModelID = buffer.GetByte();
             m_nLevel = buffer.GetUShort();
-            // The wire value is read as a signed int and stored as an int.
-            m_nCurLine = (int)buffer.GetInt();
+            m_nCurLine = buffer.GetInt();
             m_nDanceGroupID = buffer.GetUInt();
             m_nVIPLevel = buffer.GetByte();
             m_strRoleName = buffer.GetUTF8String();

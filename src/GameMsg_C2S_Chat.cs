@@ -134,9 +134,9 @@ namespace UnityGMClient
         public GameMsg_S2C_Chat_PrivateSelf()
             : base(UnityGMClient.Network.GameMsgType.MSG_S2C_CHAT_PRIVTOSELF)
         {
-            m_nColor = (byte)0;
+            m_nColor = 0;
             m_strName = "";
-            m_nRoleID = (uint)0;
+            m_nRoleID = 0;
             m_strTxt = "";
             m_nClickSex = 0;
             m_bIsVoice = false;
