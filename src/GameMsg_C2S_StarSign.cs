@@ -48,7 +48,7 @@ namespace UnityGMClient
                 // Each entry is prefixed by a ushort that is read and then discarded. It must
                 // still be consumed, or the record fields that follow would be read two bytes out
                 // of place.
-                UInt16 iCSV = DataIn.GetUShort();
+                DataIn.GetUShort();
 
                 StarSignRecord pRecord = new StarSignRecord();
                 pRecord.DoDecode(DataIn);

@@ -42,8 +42,8 @@ namespace UnityGMClient
             for (int i = 0; i < count; ++i)
             {
                 byte cardId     = DataIn.GetByte();
-                uint cardLeft   = DataIn.GetUInt();
-                m_mapRecord[cardId] = cardLeft;
+                uint record     = DataIn.GetUInt();
+                m_mapRecord[cardId] = record;
             }
             return true;
         }

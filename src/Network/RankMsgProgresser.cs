@@ -34,16 +34,16 @@ namespace UnityGMClient.Network
             {
                 // If the object is not of this class despite the type, the as cast gives null and
                 // the handler receives null.
-                GameMsg_S2C_GetRankHallResult playerMsg = msg as GameMsg_S2C_GetRankHallResult;
+                GameMsg_S2C_GetRankHallResult hallMsg = msg as GameMsg_S2C_GetRankHallResult;
                 // With no handler assigned, the reply is dropped without notice.
                 if (null != getRankHallHandle)
-                    getRankHallHandle(playerMsg);
+                    getRankHallHandle(hallMsg);
             }
             else if (GameMsgType.MSG_S2C_Rank_GetDatasResult == msg.Type)
             {
-                GameMsg_S2C_GetRankDatasResult statistMsg = msg as GameMsg_S2C_GetRankDatasResult;
+                GameMsg_S2C_GetRankDatasResult datasMsg = msg as GameMsg_S2C_GetRankDatasResult;
                 if (null != getRankDatasHandle)
-                    getRankDatasHandle(statistMsg);
+                    getRankDatasHandle(datasMsg);
             }
             else
                 CSingleton<CTrace>.Singleton.warn("TaskMsgProcesser ingore msg, msg type = {0}", msg.Type.ToString());
