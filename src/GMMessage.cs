@@ -98,8 +98,7 @@ namespace UnityGMClient
         public GameMsg_C2S_QuestAction() : base(Network.GameMsgType.MSG_C2S_QuestAction) { }
         public override bool doEncode(Network.Utility.NetWriteBuffer DataOut)
         {
-            // Only one byte goes out. EQuestAction values must stay within 0..255 to survive this
-            // cast.
+            // Only one byte goes out, so EQuestAction values must stay within 0..255.
             DataOut.PutByte(m_nQuestAction);
             return true;
         }

@@ -15,22 +15,20 @@ namespace UnityGMClient.Network.Utility
         public  static  byte[] getMd5Hash(string input)
         {
             // The MD5 object created here is never disposed.
-            System.Security.Cryptography.MD5 md5Hash = System.Security.Cryptography.MD5.Create();
-            byte[] data = md5Hash.ComputeHash(System.Text.Encoding.Default.GetBytes(input));
-             
-            return data;
+            MD5 md5Hash = MD5.Create();
+            return md5Hash.ComputeHash(Encoding.Default.GetBytes(input));
         }
 
         //计算文件MD5值  
         public static string GetFileMd5String(string filePath)
         {
-            if(System.IO.File.Exists(filePath) == false){
+            if(File.Exists(filePath) == false){
                 return "";
             }
             StringBuilder sb = new StringBuilder();
             using (MD5 md5 = MD5.Create())
             {
-                using (FileStream fileStream = System.IO.File.OpenRead(filePath))
+                using (FileStream fileStream = File.OpenRead(filePath))
                 {
                     byte[] arrHashValue = md5.ComputeHash(fileStream);
                     foreach (byte b in arrHashValue)
