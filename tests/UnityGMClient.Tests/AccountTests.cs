@@ -7,7 +7,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 2: login, create account, heartbeat, game server list, check charge.
+    /// Login, create account, heartbeat, game server list, check charge.
     /// </summary>
     public class AccountTests : ClientTestBase
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 26: achievements and titles.
+    /// Achievements and titles.
     /// </summary>
     public class AchievementTests : ClientTestBase
     {

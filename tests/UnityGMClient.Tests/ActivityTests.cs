@@ -6,7 +6,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 25: activities (ActivityMsgProgresser).
+    /// Activities (ActivityMsgProgresser).
     /// </summary>
     public class ActivityTests : ClientTestBase
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 28: the MD5 helpers.
+    /// The MD5 helpers.
     /// </summary>
     public class AlroviaTests
     {

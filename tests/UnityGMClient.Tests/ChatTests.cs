@@ -5,7 +5,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 9: chat send, receive, private echo, auto chat.
+    /// Chat send, receive, private echo, auto chat.
     /// </summary>
     public class ChatTests : ClientTestBase
     {

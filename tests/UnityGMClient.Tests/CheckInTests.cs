@@ -6,7 +6,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 10: check-in info, check in, fill in, cumulative reward.
+    /// Check-in info, check in, fill in, cumulative reward.
     /// </summary>
     public class CheckInTests : ClientTestBase
     {

@@ -11,8 +11,8 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 1 (connection and message pump), job 27 (log entries) and the framing and routing
-    /// rules every job rests on.
+    /// The connection and message pump, log entries, and the framing and routing rules every
+    /// call rests on.
     /// </summary>
     public class ConnectionTests : ClientTestBase
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 11: singles list, couple request and love letters, separation, divorce, couple info and
+    /// Singles list, couple request and love letters, separation, divorce, couple info and
     /// pushes, wedding room, couple actions, couple diary.
     /// </summary>
     public class CoupleTests : ClientTestBase

@@ -5,7 +5,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 12: dance groups: list, search, apply, create, rename, announcement, titles, leader,
+    /// Dance groups: list, search, apply, create, rename, announcement, titles, leader,
     /// dismiss, mail, members, applies, records, sign, lots, facilities, quit.
     /// </summary>
     public class DanceGroupTests : ClientTestBase

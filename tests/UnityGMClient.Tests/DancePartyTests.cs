@@ -6,7 +6,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 13: dance party retain grade, treasure, exchange list, exchange, unlock, pushes.
+    /// Dance party retain grade, treasure, exchange list, exchange, unlock, pushes.
     /// </summary>
     public class DancePartyTests : ClientTestBase
     {

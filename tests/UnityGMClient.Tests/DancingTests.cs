@@ -7,7 +7,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 8: dancing (CClientCore region RoomModule and the dance-party calls after it).
+    /// Dancing (CClientCore region RoomModule and the dance-party calls after it).
     /// </summary>
     public class DancingTests : ClientTestBase
     {

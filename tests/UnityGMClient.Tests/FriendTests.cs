@@ -7,7 +7,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 19: friend list, applications, accept, refuse, remove, find, recent dance mates,
+    /// Friend list, applications, accept, refuse, remove, find, recent dance mates,
     /// recommended, like/dislike, pushes.
     /// </summary>
     public class FriendTests : ClientTestBase

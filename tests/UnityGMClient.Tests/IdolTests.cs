@@ -7,7 +7,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 14: idol groups (pushes, list, search, apply, create, logo, rename, leader, dismiss,
+    /// Idol groups (pushes, list, search, apply, create, logo, rename, leader, dismiss,
     /// kick, applies, quit, notices, compete, battles, exchange, champion).
     /// </summary>
     public class IdolTests : ClientTestBase

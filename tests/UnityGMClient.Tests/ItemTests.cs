@@ -6,7 +6,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 15: item sync, use, gift opening, cloth groups, synthesize, decompose, handbook.
+    /// Item sync, use, gift opening, cloth groups, synthesize, decompose, handbook.
     /// </summary>
     public class ItemTests : ClientTestBase
     {

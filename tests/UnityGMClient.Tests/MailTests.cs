@@ -6,7 +6,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 16: mail sync, receive, read, get item, get all, delete.
+    /// Mail sync, receive, read, get item, get all, delete.
     /// </summary>
     public class MailTests : ClientTestBase
     {

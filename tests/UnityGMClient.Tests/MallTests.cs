@@ -6,7 +6,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 5: mall sync, buy, send as gift.
+    /// Mall sync, buy, send as gift.
     /// </summary>
     public class MallTests : ClientTestBase
     {

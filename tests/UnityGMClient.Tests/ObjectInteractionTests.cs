@@ -5,7 +5,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 18: object interaction and collected music (CClientCore regions ObjectInterection and
+    /// Object interaction and collected music (CClientCore regions ObjectInterection and
     /// Sync Collect Music).
     /// </summary>
     public class ObjectInteractionTests : ClientTestBase

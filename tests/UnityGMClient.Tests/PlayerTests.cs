@@ -6,7 +6,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 3: role creation, profile edits, decorations, other role's info, attribute refresh,
+    /// Role creation, profile edits, decorations, other role's info, attribute refresh,
     /// zone, settings, line switch, charge info and novice guide.
     /// </summary>
     public class PlayerTests : ClientTestBase

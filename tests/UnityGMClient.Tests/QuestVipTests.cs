@@ -5,7 +5,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 23 (quests) and job 24 (VIP).
+    /// Quests and VIP.
     /// </summary>
     public class QuestVipTests : ClientTestBase
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 17: rankings (hall, rank data).
+    /// Rankings (hall, rank data).
     /// </summary>
     public class RankTests : ClientTestBase
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 7: lobby and rooms (CClientCore region RoomModule, RoomMsgProcesser).
+    /// Lobby and rooms (CClientCore region RoomModule, RoomMsgProcesser).
     /// </summary>
     public class RoomTests : ClientTestBase
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 4: purchase shop, presents and wishing well.
+    /// Purchase shop, presents and wishing well.
     /// </summary>
     public class ShopTests : ClientTestBase
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 20: sprites: sync, summon, carry, rename, feed, level up, evolve, hatch, exchange,
+    /// Sprites: sync, summon, carry, rename, feed, level up, evolve, hatch, exchange,
     /// magic arrays, carry skills, catching games, star skills.
     /// </summary>
     public class SpriteTests : ClientTestBase

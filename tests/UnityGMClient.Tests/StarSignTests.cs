@@ -6,7 +6,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 22: star sign info, switch, inject sand, open chart.
+    /// Star sign info, switch, inject sand, open chart.
     /// </summary>
     public class StarSignTests : ClientTestBase
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 21: starlight theatre: album and music info, album reward, assists, start music.
+    /// Starlight theatre: album and music info, album reward, assists, start music.
     /// </summary>
     public class StarlightTheatreTests : ClientTestBase
     {

@@ -4,7 +4,7 @@ using Xunit;
 namespace UnityGMClient.Tests
 {
     /// <summary>
-    /// Job 6: room-wide sync pushes: role name/level, items of others, VIP info, sprite info and
+    /// Room-wide sync pushes: role name/level, items of others, VIP info, sprite info and
     /// star skills, refresh points, equipped title.
     /// </summary>
     public class SyncPushTests : ClientTestBase
